@@ -11,4 +11,8 @@ public class AlertActivateController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	}
+
+	void ShowAlertPressed () {
+		alertContainer.GetComponent<AlertController>().ShowAlertWithFadeIn(true);
+	}
 }

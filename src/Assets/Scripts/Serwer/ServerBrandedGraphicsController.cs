@@ -40,7 +40,7 @@ public class ServerBrandedGraphicsController : ServerController
 		}
 		else
 		{
-			this.GetBrandedGraphicsImage();
+			this.CheckIfNewBrandedGraphicsAppeared();
 		}
 	}
 	

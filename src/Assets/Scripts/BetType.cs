@@ -1,0 +1,10 @@
+public enum BetType
+{
+	straightUp,
+	splitBet,
+	cornerBet,
+	columnBet,
+	sixLineBet,
+	exteriorBet,
+	zeroBet
+}

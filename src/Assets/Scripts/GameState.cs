@@ -1,0 +1,7 @@
+public enum GameState
+{
+	gameBettingState,
+	gameSpinningState,
+	gamePauseState,
+	gameEndedState
+}
