@@ -79,7 +79,7 @@ public static class Commands
 	public static string Show()
 	{
 		var lines = new List<string>();
-		var meshes = Host.Objects.Where(go => go.activeInHierarchy && go.GetComponent<tk2dTextMesh>() != null && OnScreen(go))
+		var meshes = Host.Objects.Where(go => go.activeInHierarchy && go.GetComponent<tk2dTextMesh>() != null && go.GetComponent<tk2dTextMesh>().text != "" && OnScreen(go))
 			.OrderByDescending(go => Math.Round(go.transform.position.y)).ThenBy(go => go.transform.position.x);
 		foreach (GameObject go in meshes)
 		{

@@ -33,6 +33,7 @@ public class HintsController : MonoBehaviour {
 		chipHint = GameObject.Find("ChipsHint").GetComponent<ChipsHint>();
 		gameplay = GameObject.Find("GameplayController").GetComponent<GameplayController>();
 		hintsEnabled = true;
+		PlayerPrefs.SetInt("hints", 1);
 	}
 
 	void Start () {

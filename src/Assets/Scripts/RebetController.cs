@@ -25,6 +25,7 @@ public class RebetController : MonoBehaviour {
 		betsCellsContainers.Add("SixLineBets");
 		betsCellsContainers.Add("SplitBets" );
 		betsCellsContainers.Add("StraightUp");
+		betsCellsContainers.Add("ZeroBets");
 	}
 
 	public void lastBet(){
