@@ -21,7 +21,7 @@ public static class ScoresServerApp
         Build(args).Run();
     }
 
-    // Builds the server (not started). Options: --urls (loopback only, default http://127.0.0.1:8080)
+    // Builds the server (not started). Options: --urls (default http://127.0.0.1:8080)
     // and --winning-mode YES|NO (default NO).
     public static WebApplication Build(string[] args)
     {
@@ -32,16 +32,7 @@ public static class ScoresServerApp
         });
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
 
-        string urls = builder.Configuration["urls"];
-        if (string.IsNullOrWhiteSpace(urls))
-            urls = DefaultUrl;
-        foreach (string url in urls.Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
-        {
-            string host = new Uri(url.Replace("://*", "://any").Replace("://+", "://any")).Host;
-            if (host != "127.0.0.1" && host != "localhost" && host != "[::1]")
-                throw new ArgumentException("the server binds to loopback only, not " + url);
-        }
-        builder.WebHost.UseUrls(urls);
+        builder.WebHost.UseUrls(builder.Configuration["urls"] ?? DefaultUrl);
 
         string winningMode = string.Equals(builder.Configuration["winning-mode"], "YES", StringComparison.OrdinalIgnoreCase) ? "YES" : "NO";
         string imagePath = Path.Combine(AppContext.BaseDirectory, "brandedGraphic.png");
@@ -76,8 +67,7 @@ public static class ScoresServerApp
         app.MapPost(root + "/Score/addScore", async (HttpRequest request) =>
         {
             var form = await ReadForm(request);
-            if (!long.TryParse(form["score"], NumberStyles.Integer, CultureInfo.InvariantCulture, out long value))
-                return Text("BAD_SCORE");
+            long value = long.Parse(form["score"], CultureInfo.InvariantCulture);
             string gameType = (string)form["gameType"] ?? "";
             lock (gate)
             {
@@ -91,8 +81,7 @@ public static class ScoresServerApp
         app.MapPost(root + "/Score/getHighScores", async (HttpRequest request) =>
         {
             var form = await ReadForm(request);
-            if (!int.TryParse(form["positions"], NumberStyles.Integer, CultureInfo.InvariantCulture, out int positions) || positions < 0)
-                positions = 10;
+            int positions = int.Parse(form["positions"], CultureInfo.InvariantCulture);
             lock (gate)
             {
                 scores.TryGetValue((string)form["gameType"] ?? "", out var list);
