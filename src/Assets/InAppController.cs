@@ -20,6 +20,9 @@ public class InAppController : MonoBehaviour {
 
 	public void closeStore(){
 		StoreController.StoreClosing();
+		com.soomla.unity.Events.OnOpeningStore -= OnOpeningStore;
+		com.soomla.unity.Events.OnMarketPurchase -= OnMarketPurchase;
+		com.soomla.unity.Events.OnItemPurchased -= OnItemPurchased;
 	}
 
 	public void buyTimePercentage(int timePercentage){

@@ -44,6 +44,13 @@ namespace com.soomla.unity
 			if (handler != null) handler();
 		}
 
+		internal static void Clear()
+		{
+			OnOpeningStore = null;
+			OnMarketPurchase = null;
+			OnItemPurchased = null;
+		}
+
 		internal static void Purchased(PurchasableVirtualItem item)
 		{
 			Action<PurchasableVirtualItem> market = OnMarketPurchase;
@@ -115,10 +122,11 @@ namespace com.soomla.unity
 			Events.Purchased(item);
 		}
 
-		// For tests' own calls only: forgets the recorded purchases.
+		// For tests' own calls only: forgets the recorded purchases and the handlers, as a new process would.
 		public static void ClearForTest()
 		{
 			purchases.Clear();
+			Events.Clear();
 		}
 	}
 }
