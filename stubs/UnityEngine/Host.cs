@@ -321,7 +321,6 @@ namespace UnityEngine
 	{
 		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Input
@@ -380,9 +379,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point { get; internal set; }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -421,8 +417,6 @@ namespace UnityEngine
 				{
 					nearest = enter;
 					hit.collider = box;
-					hit.distance = enter;
-					hit.point = ray.origin + ray.direction * enter;
 				}
 			}
 			return hit.collider != null;

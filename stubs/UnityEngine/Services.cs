@@ -90,7 +90,6 @@ namespace UnityEngine
 
 		internal void Wait() { request.Wait(); }
 
-		public bool isDone { get { return request.IsCompleted; } }
 		public string error { get { Wait(); return failure; } }
 		public string text { get { Wait(); return Encoding.UTF8.GetString(answer); } }
 
