@@ -53,45 +53,26 @@ public class MenuRankingsTableController : MenuController
         
         if (entries != null)
         {
-            foreach (object entryObject in entries)
+            foreach (Dictionary<string, object> entry in entries)
             {
-                Dictionary<string, object> entry = entryObject as Dictionary<string, object>;
-                if (entry != null)
-                {
-                    entriesList.Add(new RankingEntry(System.Convert.ToString(entry["userId"]),
-                                                     System.Convert.ToString(entry["userName"]),
-                                                     System.Convert.ToInt32(entry["score"]),
-                                                     System.Convert.ToInt32(entry["position"])));
-                }
+                entriesList.Add(new RankingEntry((string)entry["userId"], (string)entry["userName"],
+                                                 System.Convert.ToInt32(entry["score"]), System.Convert.ToInt32(entry["position"])));
             }
         }
         
-        int rowsCount = (int)Mathf.Max(positionMeshes.Length, Mathf.Max(nameMeshes.Length, scoreMeshes.Length));
-        for (int i = 0; i < rowsCount; i++)
+        for (int i = 0; i < positionMeshes.Length; i++)
         {
-            if (i < entriesList.Count)
-            {
-                RankingEntry rankingEntry = entriesList[i];
-                SetRowText(positionMeshes, i, rankingEntry.position.ToString() + ".");
-                SetRowText(nameMeshes, i, rankingEntry.userName);
-                SetRowText(scoreMeshes, i, rankingEntry.score.ToString());
-            }
-            else
-            {
-                SetRowText(positionMeshes, i, string.Empty);
-                SetRowText(nameMeshes, i, string.Empty);
-                SetRowText(scoreMeshes, i, string.Empty);
-            }
+            RankingEntry rankingEntry = i < entriesList.Count ? entriesList[i] : null;
+            SetRowText(positionMeshes[i], rankingEntry == null ? string.Empty : rankingEntry.position + ".");
+            SetRowText(nameMeshes[i], rankingEntry == null ? string.Empty : rankingEntry.userName);
+            SetRowText(scoreMeshes[i], rankingEntry == null ? string.Empty : rankingEntry.score.ToString());
         }
     }
     
-    private void SetRowText(tk2dTextMesh[] meshes, int row, string text)
+    private void SetRowText(tk2dTextMesh mesh, string text)
     {
-        if (row < meshes.Length)
-        {
-            meshes[row].text = text;
-            meshes[row].Commit();
-        }
+        mesh.text = text;
+        mesh.Commit();
     }
     
     void BackPressed()
