@@ -70,17 +70,25 @@ public abstract class GameTest : IDisposable
 	}
 
 	// A request of the test's own to the server, as the game would send it.
-	protected static string Post(string path, params string[] fields)
+	protected static string Post(string path, params string[] fields) { return PostTo(Server, path, fields); }
+
+	protected static string PostTo(string server, string path, params string[] fields)
 	{
 		var form = new List<KeyValuePair<string, string>>();
 		for (int i = 0; i < fields.Length; i += 2)
 		{
 			form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
 		}
-		using (var client = new HttpClient())
+		using (HttpClient client = Direct())
 		{
-			return client.PostAsync(Server + path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+			return client.PostAsync(server + path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
 		}
+	}
+
+	// Straight to a server, past the proxy that points the game at one.
+	protected static HttpClient Direct()
+	{
+		return new HttpClient(new HttpClientHandler { UseProxy = false });
 	}
 
 	protected static void StartGame(int minutes)

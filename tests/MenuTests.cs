@@ -1,6 +1,5 @@
 // The menu's jobs (1-7) and the iTween sample's info (19), played through the example's commands.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -12,12 +11,6 @@ public class MenuTests : GameTest
 {
 	const string Scores = "/index.php/ajax/Common/Score/";
 	const string Users = "/index.php/ajax/Common/User/addOrModifyUser";
-
-	// Straight to a server, past the proxy that points the game at one.
-	static HttpClient Direct()
-	{
-		return new HttpClient(new HttpClientHandler { UseProxy = false });
-	}
 
 	// What the game printed (Debug.Log, Application.OpenURL) while it did the commands.
 	static string Printed(params string[] commands)
@@ -34,19 +27,6 @@ public class MenuTests : GameTest
 			Console.SetOut(console);
 		}
 		return output.ToString();
-	}
-
-	static void PostTo(string server, string path, params string[] fields)
-	{
-		var form = new List<KeyValuePair<string, string>>();
-		for (int i = 0; i < fields.Length; i += 2)
-		{
-			form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-		}
-		using (HttpClient client = Direct())
-		{
-			Assert.Equal("OK", client.PostAsync(server + path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result);
-		}
 	}
 
 	[Fact]
@@ -129,8 +109,8 @@ public class MenuTests : GameTest
 		string[] scores = { "1200", "3400", "800" };
 		for (int i = 0; i < 3; i++)
 		{
-			PostTo(server, Users, "userId", users[i], "userName", names[i], "app_id", "2");
-			PostTo(server, Scores + "addScore", "userId", users[i], "gameType", "5", "score", scores[i], "app_id", "2");
+			Assert.Equal("OK", PostTo(server, Users, "userId", users[i], "userName", names[i], "app_id", "2"));
+			Assert.Equal("OK", PostTo(server, Scores + "addScore", "userId", users[i], "gameType", "5", "score", scores[i], "app_id", "2"));
 		}
 		string shown = Play("wait 1", "tap rankings", "wait 1", "tap 5 min ranking", "wait 1", "show");
 		Assert.Contains("title: Top 10\nposition 1: 1.\nname 1: Ola\nscore 1: 3400\nposition 2: 2.\nname 2: Ala\nscore 2: 1200\n"
