@@ -222,9 +222,12 @@ public static class Scenes
 
 		// Hints: a hand swiping over the wheel, the rebet text, a chip going from the tray onto the board.
 		var hints = Make("HintsController", null, 0, 0).AddComponent<HintsController>();
-		Make("SpinHint", null, 320, 800).AddComponent<SpinHint>().hintHand = Text("spin hint", GameObject.Find("SpinHint"), 320, 800, "Swipe down to spin").gameObject;
-		Make("ReBetHint", null, 320, 700).AddComponent<RebetHint>().rebetText = Text("rebet hint", GameObject.Find("ReBetHint"), 320, 700, "Double tap to bet again").gameObject;
-		Make("ChipsHint", null, 200, 60).AddComponent<ChipsHint>().hintChip = Text("chip hint", GameObject.Find("ChipsHint"), 200, 60, "Drag a chip onto the board").gameObject;
+		var spinHint = Make("SpinHint", null, 320, 800).AddComponent<SpinHint>();
+		spinHint.hintHand = Text("spin hint", spinHint.gameObject, 320, 800, "Swipe down to spin").gameObject;
+		var rebetHint = Make("ReBetHint", null, 320, 700).AddComponent<RebetHint>();
+		rebetHint.rebetText = Text("rebet hint", rebetHint.gameObject, 320, 700, "Double tap to bet again").gameObject;
+		var chipsHint = Make("ChipsHint", null, 200, 60).AddComponent<ChipsHint>();
+		chipsHint.hintChip = Text("chip hint", chipsHint.gameObject, 200, 60, "Drag a chip onto the board").gameObject;
 		gameplay.hintsController = hints;
 
 		var sounds = Make("SoundsController", null, 0, 0).AddComponent<SoundsController>();
@@ -288,8 +291,9 @@ public static class Scenes
 		{
 			Covering("street " + (row * 3 + 1), columns, 480, 440 - 30 * row, 40, 28, BetType.columnBet, 12, numbers, Range(row * 3 + 1, 3, 1));
 		}
-		Covering("split 1-2", Make("SplitBets", board, 275, 440), 275, 440, 16, 16, BetType.splitBet, 18, numbers, 1, 2);
-		Covering("split 1-4", GameObject.Find("SplitBets"), 230, 425, 16, 16, BetType.splitBet, 18, numbers, 1, 4);
+		GameObject splits = Make("SplitBets", board, 275, 440);
+		Covering("split 1-2", splits, 275, 440, 16, 16, BetType.splitBet, 18, numbers, 1, 2);
+		Covering("split 1-4", splits, 230, 425, 16, 16, BetType.splitBet, 18, numbers, 1, 4);
 		Covering("corner 1-5", Make("CornerBets", board, 275, 425), 275, 425, 16, 16, BetType.cornerBet, 9, numbers, 1, 2, 4, 5);
 		Covering("six line 1-6", Make("SixLineBets", board, 480, 425), 480, 425, 16, 16, BetType.sixLineBet, 6, numbers, Range(1, 6, 1));
 		return numbers;
@@ -372,7 +376,7 @@ public static class Scenes
 		Button("resume", pause.pauseContainer, 320, 640, "Resume", pause.gameObject, "resume");
 		pause.hintsMesh = Label(Button("hints", pause.pauseContainer, 320, 540, "", pause.gameObject, "hintsToggle"));
 		pause.musicMesh = Label(Button("music", pause.pauseContainer, 320, 440, "", pause.gameObject, "musicToggle"));
-		Button("achievements", pause.pauseContainer, 320, 340, "Achievements", GameObject.Find("AchievementsViewController"), "showAchievements");
+		Button("achievements", pause.pauseContainer, 320, 340, "Achievements", gameplay.achievementsController.viewController.gameObject, "showAchievements");
 		Button("menu", pause.pauseContainer, 320, 240, "Menu", pause.gameObject, "menu");
 		pause.pauseContainer.SetActive(false);
 		pause.gameplayController = gameplay;
