@@ -47,7 +47,7 @@ public static class Commands
 				Tap(rest);
 				break;
 			case "drag":
-				string[] ends = rest.Split(' ');
+				string[] ends = rest.Split(new[] { ' ' }, 2);
 				Drag(Spot(ends[0]), Spot(ends[1]));
 				break;
 			case "swipe":

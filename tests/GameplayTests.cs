@@ -48,7 +48,7 @@ public class GameplayTests : GameTest
 		Assert.Contains("counter: 20", shown);
 		Assert.Contains("cash: 980", shown);
 		C<CashController>().updatePlayerCash(-973);
-		shown = Play("drag Chip5 red", "show");
+		shown = Play("drag Chip5 column 2", "show");
 		Assert.Contains("cash: 2", shown);
 		Assert.Contains("Chip1: $1", shown);
 		Assert.DoesNotContain("Chip5: $5", shown);
