@@ -332,7 +332,7 @@ public static class Scenes
 	// The achievements' controllers, the text that tells an unlock, and the view the pause menu opens.
 	static AchievementsController Achievements()
 	{
-		var text = Make("AchievmenteTextController", null, 0, 0).AddComponent<AchievmenteTextController>();
+		var text = Make("AchievmentsTextController", null, 0, 0).AddComponent<AchievmentsTextController>();
 		text.textContainer = Make("achievement text", null, 320, 640);
 		text.unlockedTextMesh = Text("unlocked", text.textContainer, 320, 660, "Achievement unlocked!").gameObject;
 		text.achievementTextMesh = Text("achievement", text.textContainer, -400, 620, "").gameObject;

@@ -64,6 +64,8 @@ namespace UnityEngine
 				(float)(cy * cx * sz - sy * sx * cz), (float)(cy * cx * cz + sy * sx * sz));
 		}
 
+		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+
 		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
 
 		// A zero quaternion reads as no rotation.

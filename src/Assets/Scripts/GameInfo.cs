@@ -9,9 +9,10 @@ public class GameInfo : MonoBehaviour {
 	{
 	     GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("gameinfo");
 	     
-	     for(int i = 0; i < gameObjects.Length - 1; i++)
+	     for(int i = 0; i < gameObjects.Length; i++)
 	     {
-	          Destroy(gameObjects[i]);
+	          if(gameObjects[i] != gameObject)
+	               Destroy(gameObjects[i]);
 	     }
 	
 	     DontDestroyOnLoad(this);

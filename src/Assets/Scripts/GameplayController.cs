@@ -151,7 +151,7 @@ public class GameplayController : MonoBehaviour {
 		chipsCounterController.flushAllCounters();
 		iTween.MoveBy(GameObject.Find("ScoreContainer"), new Vector3(0f,100f,0f), 1f);
 		iTween.MoveTo(GameObject.Find("BetBoardSprite"), iTween.Hash("position", swipeController.betBoardOrgin, "time", 1, "oncomplete", "checkEventsBeforeBetting", "oncompletetarget", this.gameObject));
-		spinController.roulette.transform.rotation = new Quaternion(0,0,0,0);
+		spinController.roulette.transform.rotation = Quaternion.identity;
 		boardController.resetBetCells();
 		chipController.removeBettedChipsFormScene();
 		hintsController.spinHint.resetComponents();

@@ -65,7 +65,7 @@ public class MenuController : MonoBehaviour
             float positionDelta = buttonsArrayList.Count - i - 1;
             
             GameObject g = (GameObject)(buttonsArrayList[i]);
-            iTween.MoveBy(g, iTween.Hash("y", offset * (positionDelta + 1), "easeType", "easeInOutExpo", "time", time, "0", delay * (i + 1)));
+            iTween.MoveBy(g, iTween.Hash("y", offset * (positionDelta + 1), "easeType", "easeInOutExpo", "time", time, "delay", delay * (i + 1)));
         }
         
         int delta = buttonsArrayList.Count - 1;

@@ -72,7 +72,7 @@ public class SwipeDetectionController : MonoBehaviour
 					else if(Input.GetTouch(0).phase == TouchPhase.Moved) 
 					{
                         // get the movement of the finger since the start position
-                        dTouchY = touchStartingPosition.y - Input.mousePosition.y;
+                        dTouchY = touchStartingPosition.y - Input.GetTouch(0).position.y;
 						
 						deltaTouchY = prevTouchY - Input.GetTouch(0).position.y;
                         prevTouchY = Input.GetTouch(0).position.y;

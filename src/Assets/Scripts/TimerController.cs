@@ -42,7 +42,7 @@ public class TimerController : MonoBehaviour
         }
         
         int time = (int)(gameTime - timer);
-        if (time <= 0)
+        if (time <= 0 && !paused)
         {
             Debug.Log("Time up");
             timeoutController.show(gameplayController.cashController.playerCurrentCashAmount);

@@ -34,14 +34,14 @@ public class WinningAmountAchievement : Achievement
 			this.controller.unlockAchievement("Win2000");
 			PlayerPrefs.SetInt("unlocked2000" , 1);			
 		}
-		else if(cashWon>=10000 && this.unlocked10000 == false)
+		if(cashWon>=10000 && this.unlocked10000 == false)
 		{
 			this.unlocked10000 = true;	
 			this.showAchievementAlert(LanguageController.TranslateString("Win") +" 10000"+ " $");
 			this.controller.unlockAchievement("Win10000");
 			PlayerPrefs.SetInt("unlocked10000" , 1);				
 		}
-		else if(cashWon>=100000 && this.unlocked100000 == false)
+		if(cashWon>=100000 && this.unlocked100000 == false)
 		{
 			this.unlocked100000 = true;	
 			this.showAchievementAlert(LanguageController.TranslateString("Win") + " 100000" + " $");				

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class AchievementsController : MonoBehaviour
 {
     public GameplayController gameController;
-    public AchievmenteTextController textController;
+    public AchievmentsTextController textController;
     public AchievementsViewController viewController;    
     
     public List<Achievement> achievementsArray;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class AchievmenteTextController : MonoBehaviour
+public class AchievmentsTextController : MonoBehaviour
 {
     AchievementsController achievementsController;
     SoundsController soundController;

@@ -50,7 +50,7 @@ public class ChipsController : MonoBehaviour
         visibleChipsPositions.Add(GameObject.Find("4th"));
         visibleChipsPositions.Add(GameObject.Find("5th"));
 
-        if (gameplayController.cashController.playerCurrentCashAmount > 1001)
+        if (gameplayController.cashController.playerCurrentCashAmount >= 1001)
         {
             show1000chip();
 

@@ -43,6 +43,7 @@ public class ServerRegisterUserController : ServerController
 		else
 		{
 			this.SaveUserName("anonymous");
+			userId = "anonymous";
 		}
 		
 		return userId;
