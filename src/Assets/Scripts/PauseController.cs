@@ -31,7 +31,7 @@ public class PauseController : MonoBehaviour {
 			GameObject go = (GameObject)tween["target"];
 
 			if (go != null) {
-				iTween.Pause((GameObject)go);
+				iTween.Pause(go);
 			}
 		}
 

@@ -25,8 +25,8 @@ public class ResultsTextController : MonoBehaviour {
 		back.transform.position = GameObject.Find("RouletteSprite").transform.position - new Vector3(0, 0, 500);
 		container.SetActive(true);
 		showAnimation ();
-		tk2dTextMesh frontMesh = (tk2dTextMesh)front.GetComponent<tk2dTextMesh> ();
-		tk2dTextMesh backMesh = (tk2dTextMesh)back.GetComponent<tk2dTextMesh> ();
+		tk2dTextMesh frontMesh = front.GetComponent<tk2dTextMesh> ();
+		tk2dTextMesh backMesh = back.GetComponent<tk2dTextMesh> ();
 		if (text.Contains ("You win!")) {
 			frontMesh.text = LanguageController.TranslateString (text.Substring (0, 8)) + "\n" + text.Substring (8);
 			backMesh.text = LanguageController.TranslateString (text.Substring (0, 8)) + "\n" + text.Substring (8);

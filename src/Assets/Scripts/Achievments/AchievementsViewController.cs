@@ -30,7 +30,7 @@ public class AchievementsViewController : MonoBehaviour {
         GameObject g = achievementsTickContainer.transform.FindChild(name).gameObject;
         g.SetActive(true);
 
-        Color old = (Color) achievementsTextContainer.transform.FindChild(name).gameObject.GetComponent<tk2dTextMesh>().color;
+        Color old = achievementsTextContainer.transform.FindChild(name).gameObject.GetComponent<tk2dTextMesh>().color;
         achievementsTextContainer.transform.FindChild(name).gameObject.GetComponent<tk2dTextMesh>().color = new Color(old.r, old.g, old.b, 255);
         achievementsTextContainer.transform.FindChild(name).gameObject.GetComponent<tk2dTextMesh>().Commit();
     }

@@ -30,7 +30,7 @@ public class ServerBrandedGraphicsController : ServerController
 			foreach(GameObject plane in this.brandedImagePlane)
 			{
 				plane.SetActive(true);
-				plane.renderer.material.mainTexture = (Texture)texture;
+				plane.renderer.material.mainTexture = texture;
 				plane.renderer.material.shader = Shader.Find("tk2d/BlendVertexColor");
 			}
 			foreach(GameObject graphic in this.defaultGraphic)
@@ -98,7 +98,7 @@ public class ServerBrandedGraphicsController : ServerController
 			foreach(GameObject plane in this.brandedImagePlane)
 			{
 				plane.SetActive(true);
-				plane.renderer.material.mainTexture = (Texture)www.texture;
+				plane.renderer.material.mainTexture = www.texture;
 				plane.renderer.material.shader = Shader.Find("tk2d/BlendVertexColor");
 			}
 			

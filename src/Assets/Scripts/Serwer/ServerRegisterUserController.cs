@@ -69,7 +69,7 @@ public class ServerRegisterUserController : ServerController
 	{
         string userName = PlayerPrefs.GetString("userName");
         string userId = GetUniqueIdentifier();
-		if(userId.ToString() != string.Empty)
+		if(userId != string.Empty)
 		{
 			string resource = "http://scores.example/index.php/ajax/Common/User/addOrModifyUser";
 

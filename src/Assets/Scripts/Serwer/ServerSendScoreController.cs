@@ -19,7 +19,7 @@ public class ServerSendScoreController : ServerController
 	public void SendScore(MenuRankingsTableController.RankingTimeState timeState, int score)
 	{
 		string userId = GetUniqueIdentifier();
-		if(userId.ToString() != string.Empty)
+		if(userId != string.Empty)
 		{
 			string resource = "http://scores.example/index.php/ajax/Common/Score/addScore";
 
