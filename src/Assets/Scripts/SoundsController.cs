@@ -40,10 +40,9 @@ public class SoundsController : MonoBehaviour {
 	}
 
 	void playSound(AudioClip sound){
-		AudioClip	chosenSound = sound;
 		AudioSource audio = gameObject.AddComponent<AudioSource>();
-		audio.PlayOneShot(chosenSound);
-		Destroy(audio, chosenSound.length + 5);
+		audio.PlayOneShot(sound);
+		Destroy(audio, sound.length + 5);
 	}
 
 	public void playParticle(){

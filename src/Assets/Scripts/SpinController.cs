@@ -73,8 +73,6 @@ public class SpinController : MonoBehaviour
 	
 	void FixedUpdate()
 	{
-		bool retBool = true;
-
 		if(spinBall && gameplayController.gameState != GameState.gamePauseState)
 		{
 			angle += ballMovementSpeed * Time.deltaTime;
@@ -103,7 +101,7 @@ public class SpinController : MonoBehaviour
 						}
 					}
 				}
-				else if(startCircleShrink == retBool)
+				else if(startCircleShrink)
 				{
 					circleSize -= circleShrinkSpeed;
 					ballMovementSpeed -= ballMovementShrinkSpeed;
