@@ -57,8 +57,8 @@ public class MenuAddTimeController : MenuController
         
         foreach (GameObject button in productsButtonsArrayList)
         {
-            tk2dUIItem emptyDisplayLabel = button.GetComponent<tk2dUIItem>(); 
-            emptyDisplayLabel.enabled = false;
+            tk2dUIItem uiItem = button.GetComponent<tk2dUIItem>(); 
+            uiItem.enabled = false;
             
             tk2dUIUpDownButton upDownButton = button.GetComponent<tk2dUIUpDownButton>(); 
             upDownButton.enabled = false;

@@ -34,19 +34,19 @@ public class ServerRegisterUserController : ServerController
 	
 	public string GetUserName()
 	{
-		string userId = string.Empty;
+		string userName = string.Empty;
 		
 		if(PlayerPrefs.HasKey("userName"))
 		{
-			userId = PlayerPrefs.GetString("userName");
+			userName = PlayerPrefs.GetString("userName");
 		}
 		else
 		{
 			this.SaveUserName("anonymous");
-			userId = "anonymous";
+			userName = "anonymous";
 		}
 		
-		return userId;
+		return userName;
 	}
 	
   	public void CreateUserId()
