@@ -1,4 +1,4 @@
-// Gameplay jobs 8-18 through the player's commands: chips, spins and payouts, rebet, achievements, hints, pause,
+// The gameplay scene through the player's commands: chips, spins and payouts, rebet, achievements, hints, pause,
 // the timer, sounds, the wheel's decorations, the message, translation; then the rules they rest on.
 using System;
 using System.Collections.Generic;

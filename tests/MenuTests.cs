@@ -1,4 +1,4 @@
-// The menu's jobs (1-7) and the iTween sample's info (19), played through the example's commands.
+// The menu and the iTween sample's info, played through the example's commands.
 using System;
 using System.IO;
 using System.Linq;
