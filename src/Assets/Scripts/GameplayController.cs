@@ -195,11 +195,11 @@ public class GameplayController : MonoBehaviour {
 
 	public void lastBet(){
 		if(rebetController.lastBetModel.lastBetTotalCashAmount<=cashController.playerCurrentCashAmount){
-			GameObject  chipsBoard = GameObject.Find("BetBoardSprite");
+			GameObject  betBoard = GameObject.Find("BetBoardSprite");
 			rebetController.lastBet();
 			startSpinningState();
 			float movementY = Vector2.Distance(GameObject.Find("BetBoardVisionBorder").transform.position, GameObject.Find("LastNumbers").transform.position);
-			iTween.MoveBy(chipsBoard, new Vector3(0, -movementY, 0), 1);
+			iTween.MoveBy(betBoard, new Vector3(0, -movementY, 0), 1);
 			soundController.playSwipe ();
 			iTween.MoveBy(GameObject.Find("ScoreContainer"), new Vector3(0f,-100f,0f), 1f);
 		}

@@ -28,8 +28,8 @@ public class LastBet : MonoBehaviour
 		{
 			DraggableChip draggableChip = chipObject.GetComponent<DraggableChip>();	
 			string chipName = chipObject.name;
-			string doTrimu = "(Clone)";			
-			string trimmedName = chipName.Remove(chipName.IndexOf(doTrimu), doTrimu.Length);
+			string cloneSuffix = "(Clone)";			
+			string trimmedName = chipName.Remove(chipName.IndexOf(cloneSuffix), cloneSuffix.Length);
 			this.lastBettedChips.Add(trimmedName);
 			this.lastBettedCells.Add(draggableChip.bettedCell.name);
 			this.lastBetTotalCashAmount += draggableChip.cashAmount;

@@ -32,16 +32,16 @@ public class RebetController : MonoBehaviour {
 		GameObject placedChip = null;
 		GameObject targetCell = null;
 		for(int i=0;i<gameplayController.rebetController.lastBetModel.lastBettedChips.Count;i++){
-			String normName = lastBetModel.lastBettedChips[i];
-			String newName = lastBetModel.lastBettedCells[i];
+			String chipName = lastBetModel.lastBettedChips[i];
+			String cellName = lastBetModel.lastBettedCells[i];
 			GameObject chipsBoard = GameObject.Find("Chips");
 			placedChip = null;
 			for(int j=0;j<chipsBoard.transform.childCount;j++){
-				if(chipsBoard.transform.FindChild(normName)){
-					placedChip = chipsBoard.transform.FindChild(normName).gameObject;
+				if(chipsBoard.transform.FindChild(chipName)){
+					placedChip = chipsBoard.transform.FindChild(chipName).gameObject;
 				}
 			}
-			targetCell = getLastBettedCell(newName);
+			targetCell = getLastBettedCell(cellName);
 			gameplayController.chipController.instantiateNewChipForLastBet (placedChip, targetCell);
 		}
 		rebetUsed = true;
