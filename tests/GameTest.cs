@@ -2,6 +2,7 @@
 // proxy pointed at it, and for each test a fresh host that starts the example as the player does.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -62,6 +63,23 @@ public abstract class GameTest : IDisposable
 			}
 		}
 		return shown;
+	}
+
+	// What the game printed (Debug.Log, Application.OpenURL) while it did the commands.
+	protected static string Printed(params string[] commands)
+	{
+		var output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			Play(commands);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
 	}
 
 	protected static T Find<T>(string name) where T : Component

@@ -311,12 +311,8 @@ public class GameplayTests : GameTest
 		Assert.Contains("time: 2:57", Play("wait 2", "show"));
 		Play("drag Chip5 16red");
 		C<TimerController>().gameTime = 5;
-		System.IO.TextWriter console = Console.Out;
-		var log = new System.IO.StringWriter();
-		Console.SetOut(log);
-		string shown = Play("wait 2", "show");
-		Console.SetOut(console);
-		Assert.Single(log.ToString().Split('\n'), line => line == "Time up");
+		Assert.Single(Printed("wait 2").Split('\n'), line => line == "Time up");
+		string shown = Play("show");
 		Assert.Contains("title: Time out!", shown);
 		Assert.Contains("score: $995", shown);
 		Assert.Contains("nick placeholder: anonymous", shown);

@@ -12,23 +12,6 @@ public class MenuTests : GameTest
 	const string Scores = "/index.php/ajax/Common/Score/";
 	const string Users = "/index.php/ajax/Common/User/addOrModifyUser";
 
-	// What the game printed (Debug.Log, Application.OpenURL) while it did the commands.
-	static string Printed(params string[] commands)
-	{
-		var output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
-		{
-			Play(commands);
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return output.ToString();
-	}
-
 	[Fact]
 	public void MenusOpenAndComeBack()
 	{
